@@ -1,4 +1,5 @@
 using WellaroGames.SaveGameFree;
+using WellaroGames.SaveGameFree.Examples;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
