@@ -831,7 +831,7 @@ namespace WellaroGames.SaveGameFree.Examples
             }
             else
             {
-                warningMessage.text = "No more characters are available";
+                warningMessage.text = "No more fields are available";
                 ShowWarningMessage();
             }
         }
@@ -869,7 +869,7 @@ namespace WellaroGames.SaveGameFree.Examples
             }
             else
             {
-                warningMessage.text = "No more characters are available";
+                warningMessage.text = "No more planes are available";
                 ShowWarningMessage();
             }
         }
@@ -907,7 +907,7 @@ namespace WellaroGames.SaveGameFree.Examples
             }
             else
             {
-                warningMessage.text = "No more characters are available";
+                warningMessage.text = "No more grass fields are available";
                 ShowWarningMessage();
             }
         }
