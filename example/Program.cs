@@ -83,7 +83,7 @@ public static class Program
             ?? throw new ArgumentException("no script named " + target[0]);
         Component component = EngineLoop.Objects.Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null)
             ?? throw new ArgumentException("no " + target[0] + " in the scene");
-        MethodInfo method = type.GetMethod(target[target.Length - 1]) ?? throw new ArgumentException("no method " + words[1]);
+        MethodInfo method = type.GetMethod(target[1]) ?? throw new ArgumentException("no method " + words[1]);
         object[] args = method.GetParameters().Select((p, i) => p.ParameterType == typeof(Transform) ? (object)Need(words[i + 2]).transform : Need(words[i + 2])).ToArray();
         try
         {

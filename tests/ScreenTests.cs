@@ -107,14 +107,31 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
-    public void TheSmallScriptsSpinLogResetTheFlagAndDrawThePath()
+    public void TheSpinnerTurnsAHundredDegreesASecondAboutMinusZ()
     {
-        string log = Logged(() => Start());
-        Assert.Contains("Name Changer Loaded", log);
-        Assert.False(Find("Point").GetComponent<Ponit>().Assigned);
+        Start();
         float turn = Find("Spinner").transform.eulerAngles.z;
         Play("wait 2");
         Assert.Equal(-100f * (2f + Program.FrameLength), Find("Spinner").transform.eulerAngles.z - turn, 3);
+    }
+
+    [Fact]
+    public void TheNameChangerLogsThatItLoaded()
+    {
+        Assert.Contains("Name Changer Loaded", Logged(() => Start()));
+    }
+
+    [Fact]
+    public void APointIsUnassignedAfterStart()
+    {
+        Start();
+        Assert.False(Find("Point").GetComponent<Ponit>().Assigned);
+    }
+
+    [Fact]
+    public void TheGizmosJoinEachWayPointToTheOneBefore()
+    {
+        Start();
         string[] gizmos = Logged(() => Play("gizmos")).Split('\n').Where(l => l.StartsWith("Gizmos")).ToArray();
         Assert.Equal(new[]
         {

@@ -31,9 +31,12 @@ namespace UnityEngine
             return copy as T;
         }
 
+        /// <summary>
+        /// Destroys a GameObject after t seconds, the only kind the scripts destroy.
+        /// </summary>
         public static void Destroy(Object obj, float t = 0f)
         {
-            EngineLoop.Destroy((obj as GameObject) ?? (obj as Component).gameObject, t);
+            EngineLoop.Destroy((GameObject)obj, t);
         }
 
         public static void DontDestroyOnLoad(Object target)
