@@ -77,7 +77,7 @@ public static class Scenes
         reset.sheeps = objects.sheeps = Pool("Sheep");
         reset.cows = objects.cows = Pool("Cow");
         reset.characters = objects.characters = Pool("Character");
-        reset.fields = reset.plowGround = objects.fields = Pool("Field");
+        reset.fields = objects.fields = Pool("Field");
         reset.planes = objects.planes = Pool("Plane");
         reset.grassFields = objects.grassFields = Pool("GrassField");
         foreach (GameObject farm in objects.farms)
@@ -86,11 +86,13 @@ public static class Scenes
             Box(farm, new Vector3(4f, 2f, 4f));
             farm.AddComponent<GetFarmPosition>().placinWarnWindow = notice;
         }
-        foreach (GameObject field in objects.fields)
+        // Each field's ground keeps its scale under its own name, apart from the field's saved position.
+        reset.plowGround = objects.fields.Select((f, i) => Make("FieldGround" + (i + 1), f)).ToArray();
+        foreach (GameObject ground in reset.plowGround)
         {
-            field.tag = "Plow";
-            Box(field, new Vector3(6f, 0.2f, 6f));
-            field.AddComponent<SaveScaling>();
+            ground.tag = "Plow";
+            Box(ground, new Vector3(6f, 0.2f, 6f));
+            ground.AddComponent<SaveScaling>();
         }
 
         objects.sunFlowerField = Single("SunFlowerField");

@@ -12,7 +12,7 @@ public class FarmingTests : GameTest
     {
         SaveGame.Save("FieldCount", 1);
         SaveGame.Save("SunFlower", 1);
-        SaveScale("Field1", field);
+        SaveScale("FieldGround1", field);
         SaveScale("Sunflower1", sunflower);
         Start();
         Play("wait 0.1");
@@ -22,8 +22,8 @@ public class FarmingTests : GameTest
     public void PlowGrowsAFreshFieldAtOnceWithParticlesThatVanish()
     {
         StartFarm(0.01f, 1f);
-        Play("touch RedTractor/CollisionPlow Field1");
-        Assert.Equal("(1.00, 1.00, 1.00)", Scale("Field1"));
+        Play("touch RedTractor/CollisionPlow FieldGround1");
+        Assert.Equal("(1.00, 1.00, 1.00)", Scale("FieldGround1"));
         Assert.NotNull(Find("Particles(Clone)"));
         Play("wait 5");
         Assert.Null(Find("Particles(Clone)"));
@@ -43,14 +43,13 @@ public class FarmingTests : GameTest
     public void PlowLeavesGrownFieldsAndOtherPartsAlone()
     {
         StartFarm(0.5f, 0.02f);
-        Play("touch RedTractor/CollisionPlow Field1", "touch RedTractor/CollisionPlow Sunflower1", "wait 0.3");
-        Assert.Equal("(0.50, 0.50, 0.50)", Scale("Field1"));
+        Play("touch RedTractor/CollisionPlow FieldGround1", "touch RedTractor/CollisionPlow Sunflower1", "wait 0.3");
+        Assert.Equal("(0.50, 0.50, 0.50)", Scale("FieldGround1"));
         Assert.Equal("(0.02, 0.02, 0.02)", Scale("Sunflower1"));
         Assert.Null(Find("Particles(Clone)"));
-        SaveScale("Field1", 0.01f);
-        Find("Field1").transform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
-        Play("touch RedTractor/CollisionSeed Field1", "touch RedTractor/CollisionHarvest Field1");
-        Assert.Equal("(0.01, 0.01, 0.01)", Scale("Field1"));
+        Find("FieldGround1").transform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
+        Play("touch RedTractor/CollisionSeed FieldGround1", "touch RedTractor/CollisionHarvest FieldGround1");
+        Assert.Equal("(0.01, 0.01, 0.01)", Scale("FieldGround1"));
     }
 
     [Fact]

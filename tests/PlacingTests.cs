@@ -136,8 +136,10 @@ public class PlacingTests : GameTest
     {
         Start();
         Play("tap 5 10", "click ObjectsManager.PlanceNewConeTree ItemButton", "tap -30 10", "click ObjectsManager.PlanceSunFlowerField ItemButton");
-        Play("touch RedTractor/CollisionHarvest Sunflower1");
+        Play("tap 15 10", "click ObjectsManager.PlanceField ItemButton", "touch RedTractor/CollisionHarvest Sunflower1");
         Restart();
+        Assert.Equal("(15.00, 0.00, 10.00)", Position("Field1"));
+        Assert.Equal("(1.00, 1.00, 1.00)", Scale("FieldGround1"));
         Assert.True(Find("ConeTree1").activeSelf);
         Assert.Equal("(5.00, 0.00, 10.00)", Position("ConeTree1"));
         Assert.False(Find("ConeTree2").activeSelf);

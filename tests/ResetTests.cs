@@ -20,7 +20,7 @@ public class ResetTests : GameTest
         Assert.Equal("(0.01, 0.01, 0.01)", Scale("Sunflower1"));
         Assert.Equal("(0.01, 0.01, 0.01)", Saved("Sunflower2"));
         Play("wait 0.2");
-        Assert.Equal("(0.01, 0.01, 0.01)", Saved("Field3"));
+        Assert.Equal("(0.01, 0.01, 0.01)", Saved("FieldGround3"));
         Play("wait 1");
         Assert.False(Find("Field1").activeSelf || Find("Field3").activeSelf);
         Assert.Equal(0f, Find("FirstRun/FirstResetWindow").transform.localPosition.y);
