@@ -97,7 +97,7 @@ public static class Scenes
 
         objects.sunFlowerField = Single("SunFlowerField");
         objects.sugarCanField = Single("SugarCaneField");
-        objects.riceField = Single("RiceField");
+        objects.riceField = Single("RicePaddy");
         objects.rampEqupment = Single("Ramp");
         reset.sunFlowerFields = new[] { objects.sunFlowerField };
         reset.sugarCanes = new[] { objects.sugarCanField };

@@ -100,7 +100,7 @@ public class PlacingTests : GameTest
         {
             new[] { "PlanceSunFlowerField", "SunFlowerField", "SunFlower", "You can use only one field for sunflowers" },
             new[] { "PlanceSugar", "SugarCaneField", "SugarCane", "You can use only one field for sugar cane" },
-            new[] { "PlanceRice", "RiceField", "RiceField", "You can use only one field for rice" },
+            new[] { "PlanceRice", "RicePaddy", "RiceField", "You can use only one field for rice" },
             new[] { "PlanceRamps", "Ramp", "RampValue", "You can use only one ramp equipment" },
         };
         for (int i = 0; i < singles.Length; i++)
@@ -137,6 +137,7 @@ public class PlacingTests : GameTest
         Start();
         Play("tap 5 10", "click ObjectsManager.PlanceNewConeTree ItemButton", "tap -30 10", "click ObjectsManager.PlanceSunFlowerField ItemButton");
         Play("tap 15 10", "click ObjectsManager.PlanceField ItemButton", "touch RedTractor/CollisionHarvest Sunflower1");
+        Play("tap -10 -30", "click ObjectsManager.PlanceRice ItemButton", "tap 0 -30", "click ObjectsManager.PlanceRamps ItemButton");
         Restart();
         Assert.Equal("(15.00, 0.00, 10.00)", Position("Field1"));
         Assert.Equal("(1.00, 1.00, 1.00)", Scale("FieldGround1"));
@@ -144,6 +145,8 @@ public class PlacingTests : GameTest
         Assert.Equal("(5.00, 0.00, 10.00)", Position("ConeTree1"));
         Assert.False(Find("ConeTree2").activeSelf);
         Assert.True(Find("SunFlowerField").activeSelf);
+        Assert.True(Find("RicePaddy").activeSelf);
+        Assert.True(Find("Ramp").activeSelf);
         Assert.Equal("(0.01, 0.01, 0.01)", Scale("Sunflower1"));
         Assert.Equal("(1.00, 1.00, 1.00)", Scale("Sunflower2"));
     }
