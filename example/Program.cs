@@ -29,7 +29,7 @@ public static class Program
     }
 
     /// <summary>
-    /// tap X Y, click Type.Method [name ...], touch A B, wait S, show NAME, gizmos.
+    /// tap X Y, click Type.Method [name or number ...], touch A B, wait S, show NAME, gizmos, pause, resume.
     /// </summary>
     public static void Run(string line)
     {
@@ -62,6 +62,10 @@ public static class Program
                 case "gizmos":
                     EngineLoop.Broadcast("OnDrawGizmos");
                     break;
+                case "pause":
+                case "resume":
+                    EngineLoop.Broadcast("OnApplicationPause", words[0] == "pause");
+                    break;
                 default:
                     Console.WriteLine("unknown command: " + words[0]);
                     break;
@@ -74,7 +78,8 @@ public static class Program
     }
 
     /// <summary>
-    /// Calls a public method on the scene's component of that type, as a button's On Click does.
+    /// Calls a public method on the scene's component of that type, as a button's On Click does; an int
+    /// parameter takes the word as a number.
     /// </summary>
     static void Click(string[] words)
     {
@@ -84,7 +89,8 @@ public static class Program
         Component component = EngineLoop.Objects.Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null)
             ?? throw new ArgumentException("no " + target[0] + " in the scene");
         MethodInfo method = type.GetMethod(target[1]) ?? throw new ArgumentException("no method " + words[1]);
-        object[] args = method.GetParameters().Select((p, i) => p.ParameterType == typeof(Transform) ? (object)Need(words[i + 2]).transform : Need(words[i + 2])).ToArray();
+        object[] args = method.GetParameters().Select((p, i) => p.ParameterType == typeof(int) ? int.Parse(words[i + 2], CultureInfo.InvariantCulture)
+            : p.ParameterType == typeof(Transform) ? (object)Need(words[i + 2]).transform : Need(words[i + 2])).ToArray();
         try
         {
             method.Invoke(component, args);
@@ -105,6 +111,18 @@ public static class Program
         line += text != null ? ", text \"" + text.text + "\"" : "";
         line += image != null ? ", fill " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) : "";
         line += hud != null ? ", marker " + (hud.IsShown ? "shown" : "hidden") : "";
+        Button button = go.GetComponent<Button>();
+        Collider collider = go.GetComponent<Collider>();
+        line += button != null ? ", Button " + (button.enabled ? "enabled" : "disabled") : "";
+        line += collider != null && !collider.enabled ? ", collider off" : "";
+        // The public bool fields of the object's own scripts from src/.
+        foreach (MonoBehaviour script in t.GetComponentsInChildren<MonoBehaviour>().Where(b => b.gameObject == go && b.GetType().Assembly == typeof(ObjectsManager).Assembly))
+        {
+            foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.FieldType == typeof(bool)))
+            {
+                line += ", " + script.GetType().Name + "." + field.Name + " " + field.GetValue(script);
+            }
+        }
         Console.WriteLine(line);
     }
 

@@ -33,7 +33,7 @@ public class SaveTests : GameTest
     {
         Start();
         Find("PlowWall").transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
-        EngineLoop.Broadcast("OnApplicationPause", true);
+        Play("pause");
         Assert.Equal("(0.40, 0.40, 0.40)", Saved("PlowWall"));
         Find("PlowWall").transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
         Find("PlowWall").SetActive(false);
