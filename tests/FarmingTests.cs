@@ -35,6 +35,7 @@ public class FarmingTests : GameTest
         StartFarm(1f, 0.01f);
         Play("touch RedTractor/CollisionPlow Sunflower1", "wait 0.2");
         Assert.Equal("(0.02, 0.02, 0.02)", Scale("Sunflower1"));
+        Assert.Equal("(0.02, 0.02, 0.02)", Saved("Sunflower1"));
         Restart();
         Assert.Equal("(0.02, 0.02, 0.02)", Scale("Sunflower1"));
     }
@@ -87,6 +88,7 @@ public class FarmingTests : GameTest
         Assert.Equal(Position("FarmSpot1/FarmPosition"), Position("Farm1"));
         Assert.Equal(Find("FarmSpot1/FarmPosition").transform.eulerAngles.ToString(), Find("Farm1").transform.eulerAngles.ToString());
         Assert.False(Find("Marker").activeSelf);
+        Assert.Equal(Position("FarmSpot1/FarmPosition"), Saved("Farm1"));
         Play("wait 1");
         Assert.Equal(906f, Find("PlacingNotice").transform.localPosition.y);
         Assert.Equal(1, SaveGame.Load("TriggerValueF1", 0));

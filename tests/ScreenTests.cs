@@ -92,6 +92,7 @@ public class ScreenTests : GameTest
         Assert.Equal("(0.00, 45.00, 0.00)", Find("Cottage").transform.eulerAngles.ToString());
         Assert.False(Find("HomeWindow").activeSelf);
         Assert.Equal(906f, Find("HomeWindow").transform.localPosition.y);
+        Assert.Equal(Position("HomeSpot"), Saved("Cottage"));
         Restart();
         Assert.Equal(Position("HomeSpot"), Position("Cottage"));
     }

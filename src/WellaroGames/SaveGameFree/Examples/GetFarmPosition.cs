@@ -41,11 +41,10 @@ namespace WellaroGames.SaveGameFree.Examples
                         // The spot markers hide only after the 0.3 second snap ends, so they stay
                         // visible while the farm moves.
                         FindObjectOfType<ManageObjectsPosition>().HidAllPositions();
+                        // Save runs once the snap has ended, so the snapped position is stored.
+                        gameObject.GetComponent<SavePosition>().Save();
                     });
                     gameObject.transform.DORotate(other.transform.eulerAngles, 0.3f);
-
-                    // Save runs as soon as the snap tweens start, not when they finish.
-                    gameObject.GetComponent<SavePosition>().Save();
 
                     // The notice slides to -906, then jumps to 906 with no animation, so it is off
                     // screen on the far side for its next use.
@@ -63,10 +62,9 @@ namespace WellaroGames.SaveGameFree.Examples
                     placinWarnWindow.transform.DOLocalMoveY(0f, 1f).SetEase(Ease.InBounce).OnComplete(() => {
                         gameObject.transform.DOMove(other.transform.position, 0.3f).OnComplete(() => {
                             FindObjectOfType<ManageObjectsPosition>().HidAllPositions();
+                            gameObject.GetComponent<SavePosition>().Save();
                         });
                         gameObject.transform.DORotate(other.transform.eulerAngles, 0.3f);
-
-                        gameObject.GetComponent<SavePosition>().Save();
 
                         placinWarnWindow.transform.DOLocalMoveY(-906f, 1f).OnComplete(() => { placinWarnWindow.transform.DOLocalMoveY(906f, 0f); });
 
@@ -82,10 +80,9 @@ namespace WellaroGames.SaveGameFree.Examples
                     placinWarnWindow.transform.DOLocalMoveY(0f, 1f).SetEase(Ease.InBounce).OnComplete(() => {
                         gameObject.transform.DOMove(other.transform.position, 0.3f).OnComplete(() => {
                             FindObjectOfType<ManageObjectsPosition>().HidAllPositions();
+                            gameObject.GetComponent<SavePosition>().Save();
                         });
                         gameObject.transform.DORotate(other.transform.eulerAngles, 0.3f);
-
-                        gameObject.GetComponent<SavePosition>().Save();
 
                         placinWarnWindow.transform.DOLocalMoveY(-906f, 1f).OnComplete(() => { placinWarnWindow.transform.DOLocalMoveY(906f, 0f); });
 
@@ -101,10 +98,9 @@ namespace WellaroGames.SaveGameFree.Examples
                     placinWarnWindow.transform.DOLocalMoveY(0f, 1f).SetEase(Ease.InBounce).OnComplete(() => {
                         gameObject.transform.DOMove(other.transform.position, 0.3f).OnComplete(() => {
                             FindObjectOfType<ManageObjectsPosition>().HidAllPositions();
+                            gameObject.GetComponent<SavePosition>().Save();
                         });
                         gameObject.transform.DORotate(other.transform.eulerAngles, 0.3f);
-
-                        gameObject.GetComponent<SavePosition>().Save();
 
                         placinWarnWindow.transform.DOLocalMoveY(-906f, 1f).OnComplete(() => { placinWarnWindow.transform.DOLocalMoveY(906f, 0f); });
 

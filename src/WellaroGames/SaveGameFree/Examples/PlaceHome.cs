@@ -27,10 +27,9 @@ public class PlaceHome : MonoBehaviour {
     /// </summary>
     public void PlaceNow()
     {
-        myHouse.transform.DOMove(myPosition.transform.position, 0.3f);
+        // The house's SavePosition is taken now, and saves once the move has ended.
+        myHouse.transform.DOMove(myPosition.transform.position, 0.3f).OnComplete(myHouse.GetComponent<SavePosition>().Save);
         myHouse.transform.DORotate(myPosition.transform.eulerAngles, 0.3f);
-
-        myHouse.GetComponent<SavePosition>().Save();
 
         //Reset the window panel
 

@@ -39,8 +39,9 @@ public class Plow : MonoBehaviour {
                 // longer matches 0.01.
                 if (other.gameObject.transform.localScale == new Vector3(0.01f, 0.01f, 0.01f))
                 {
-                    other.transform.DOScale(0.02f, 0.2f);
-                    other.GetComponent<SaveScaling>().SaveScal();
+                    other.transform.DOScale(0.02f, 0.2f).OnComplete(() => {
+                        other.GetComponent<SaveScaling>().SaveScal();
+                    });
 
                 }
 

@@ -293,7 +293,7 @@ public class ResetGame : MonoBehaviour {
             {
                
                 // Plowing walls drop to scale 0, while fields and crops go back to 0.01.
-                scal.transform.DOScale(0, 0);
+                scal.transform.localScale = new Vector3(0, 0, 0);
                 scal.GetComponent<SaveScaling>().SaveScal();
 
             }

@@ -70,6 +70,11 @@ namespace WellaroGames.SaveGameFree.Examples
 
         public void SaveScal()
         {
+            // Before Start has run there is no target yet, and no loaded scale to keep.
+            if (target == null)
+            {
+                return;
+            }
             Debug.Log(this.name + "   Saving   " + target.localScale);
             SaveGame.Save<Vector3Save>(identifier, (Vector3Save)target.localScale, SerializerDropdown.Singleton.ActiveSerializer);
             // This reads the value just written back for the log, keyed by name.
