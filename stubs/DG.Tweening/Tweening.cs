@@ -26,17 +26,13 @@ namespace DG.Tweening
         private TweenCallback onComplete;
 
         /// <summary>
-        /// A tween of duration 0 sets its end value at once; its OnComplete runs on the next frame.
+        /// Nothing changes until the next frame; a tween of duration 0 then lands on its end value and completes.
         /// </summary>
         internal Tween(Component target, float duration, Action<float> apply)
         {
             this.target = target;
             this.duration = duration;
             this.apply = apply;
-            if (duration <= 0f)
-            {
-                apply(1f);
-            }
             TweenRunner.Add(this);
         }
 
@@ -76,10 +72,7 @@ namespace DG.Tweening
                 apply(ease == Ease.InBounce ? 1f - Bounce(1f - t) : t * (2f - t));
                 return false;
             }
-            if (duration > 0f)
-            {
-                apply(1f);
-            }
+            apply(1f);
             onComplete?.Invoke();
             return true;
         }
