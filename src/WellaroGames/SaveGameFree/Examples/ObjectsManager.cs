@@ -82,7 +82,6 @@ namespace WellaroGames.SaveGameFree.Examples
         public GameObject btnPlow;
         public GameObject btnPlace;
         public GameObject driveControls;
-        static TweenCallback bw;
 
 
         #region Start
