@@ -16,7 +16,7 @@ namespace WellaroGames.SaveGameFree.Examples
 					if (other.gameObject.tag == "SunF")
                         if(other.gameObject.transform.localScale == new Vector3(1,1,1))
 					{
-						GameObject particle = Instantiate (particles, other.transform.position, Quaternion.identity) as GameObject;
+						GameObject particle = Instantiate (particles, other.transform.position, Quaternion.identity);
 						Destroy (particle, 5f);
                         // Zero duration shrinks the plant at once rather than animating.
                         other.transform.DOScale(0.01f, 0.0f);

@@ -22,7 +22,7 @@ public class Plow : MonoBehaviour {
             Debug.Log("MyScale After Saving " + other.transform.localScale);
 
 
-            GameObject part = Instantiate(particles, other.transform.position, Quaternion.identity) as GameObject;
+            GameObject part = Instantiate(particles, other.transform.position, Quaternion.identity);
             // Each particle instance is destroyed after 5 seconds, so repeated plowing does not
             // pile up objects.
             Destroy(part, 5);
@@ -31,7 +31,7 @@ public class Plow : MonoBehaviour {
 
 
         //If the object colided is CollisionPlow and the colided object is Sunflower or cane
-        if(this.gameObject.gameObject.name == "CollisionPlow")
+        if(this.gameObject.name == "CollisionPlow")
         {
             if (other.gameObject.tag == "SunF")
             {

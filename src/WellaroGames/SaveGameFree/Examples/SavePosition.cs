@@ -38,7 +38,7 @@ namespace WellaroGames.SaveGameFree.Examples
 
         public void Save()
         {
-            SaveGame.Save<Vector3Save>(identifier, (Vector3Save)target.position, SerializerDropdown.Singleton.ActiveSerializer);
+            SaveGame.Save<Vector3Save>(identifier, target.position, SerializerDropdown.Singleton.ActiveSerializer);
         }
         public void ResetPosition()
         {
@@ -50,7 +50,7 @@ namespace WellaroGames.SaveGameFree.Examples
         {
             // With no saved entry this falls back to the world origin, not the position set in the
             // scene.
-            target.position = (Vector3)SaveGame.Load<Vector3Save>(identifier, (Vector3Save)Vector3.zero, SerializerDropdown.Singleton.ActiveSerializer);
+            target.position = SaveGame.Load<Vector3Save>(identifier, Vector3.zero, SerializerDropdown.Singleton.ActiveSerializer);
         }
 
     }

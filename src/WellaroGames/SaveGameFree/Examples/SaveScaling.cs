@@ -76,7 +76,7 @@ namespace WellaroGames.SaveGameFree.Examples
                 return;
             }
             Debug.Log(this.name + "   Saving   " + target.localScale);
-            SaveGame.Save<Vector3Save>(identifier, (Vector3Save)target.localScale, SerializerDropdown.Singleton.ActiveSerializer);
+            SaveGame.Save<Vector3Save>(identifier, target.localScale, SerializerDropdown.Singleton.ActiveSerializer);
             // This reads the value just written back for the log, keyed by name.
             Debug.Log(SaveGame.Load<Vector3Save>(this.name, SerializerDropdown.Singleton.ActiveSerializer).ToString());
 
@@ -86,7 +86,7 @@ namespace WellaroGames.SaveGameFree.Examples
         {
           
             // With no saved entry the object keeps unit scale (1, 1, 1).
-            target.localScale = (Vector3)SaveGame.Load<Vector3Save>(identifier, new Vector3Save(1f , 1f , 1f),SerializerDropdown.Singleton.ActiveSerializer);
+            target.localScale = SaveGame.Load<Vector3Save>(identifier, new Vector3Save(1f , 1f , 1f),SerializerDropdown.Singleton.ActiveSerializer);
             Debug.Log(this.name + "     " + target.localScale);
         }
 
