@@ -11,13 +11,13 @@ public class Tutorial : MonoBehaviour
     public GameObject window;
 
     int count;
-    int animatiValue;
+    int animValue;
     // Use this for initialization
     void Start()
     {
         // AnimValue is saved as 1 only after the last step, so the tutorial runs until it is
         // finished once.
-        if (SaveGame.Load<int>("AnimValue", animatiValue) == 0)
+        if (SaveGame.Load<int>("AnimValue", animValue) == 0)
         {
             // Every button is disabled so that only the highlighted one can be pressed.
             foreach (Button t in allButtons)

@@ -51,20 +51,20 @@ public class ResetGame : MonoBehaviour {
     public GameObject pnWndows;
     public GameObject warningWndow;
     public GameObject confirmationWindow;
-    private int saveValueReseValue;
+    private int resetValueForFields;
     public GameObject firstResetWndow;
     public GameObject firstParnt;
     private GameObject secondWindw;
 
     void Start()
     {
-        // A missing key loads as saveValueReseValue, which is still 0 here. So a first launch, a
+        // A missing key loads as resetValueForFields, which is still 0 here. So a first launch, a
         // wiped save, or the 0 written by Yes all show firstParnt once.
-        if (SaveGame.Load<int>("ResetValueForField", saveValueReseValue) == 0)
+        if (SaveGame.Load<int>("ResetValueForField", resetValueForFields) == 0)
         {
             // Storing 1 makes later launches skip this window.
-            saveValueReseValue++;
-            saveIntegerValues.SaveResetValueForFields(saveValueReseValue);
+            resetValueForFields++;
+            saveIntegerValues.SaveResetValueForFields(resetValueForFields);
 
             firstParnt.SetActive(true);
         }
